@@ -8,8 +8,8 @@ namespace LaunchBoxPlugins.Data.Video.Managers
 {
     public class StartupVideoLocator
     {
-        private static string _startupVideosFolderPath = Path.Combine(Application.StartupPath, @"Videos\Startups");
-        private static string _startupVideoPath = Path.Combine(Application.StartupPath, @"Videos\startup.mp4");
+        private static string _startupVideosFolderPath = Path.Combine(Application.StartupPath, "Videos", "Startups");
+        private static string _startupVideoPath = Path.Combine(Application.StartupPath, "Videos", "startup.mp4");
 
         public static string StartupVideosFolderPath => _startupVideosFolderPath;
         
