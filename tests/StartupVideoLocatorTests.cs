@@ -11,6 +11,7 @@ namespace LaunchBoxPlugins.Data.Video.Tests
         public void GetStartupVideosGivesTheBlankEntryThenEachVideo()
         {
             var folder = StartupVideoLocator.StartupVideosFolderPath;
+            Assert.Equal(new[] { "" }, StartupVideoLocator.GetStartupVideos().Select(v => v.Name));
             Directory.CreateDirectory(folder);
             try
             {

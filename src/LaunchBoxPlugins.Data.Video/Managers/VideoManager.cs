@@ -15,7 +15,7 @@ namespace LaunchBoxPlugins.Data.Video.Managers
     {
         public static IList<IVideo> GetVideos(string sourcePath, IList<string> validExtensions)
         {
-            var fileNames = Directory.GetFiles(sourcePath, "*.*", SearchOption.AllDirectories).Where(i => validExtensions.Contains(Path.GetExtension(i))).ToList();
+            var fileNames = Directory.Exists(sourcePath) ? Directory.GetFiles(sourcePath, "*.*", SearchOption.AllDirectories).Where(i => validExtensions.Contains(Path.GetExtension(i))).ToList() : null;
 
             if (fileNames != null && fileNames.Count() > 0)
             {
